@@ -1,3 +1,4 @@
+using ReportMachine = RM.Interop.ReportMachine;
 using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
