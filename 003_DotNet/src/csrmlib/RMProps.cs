@@ -172,7 +172,8 @@ namespace RMReportEngine {
 		private TRMOnAfterExportReportEvent FOnAfterExportReportEvent;
 		public event TRMOnAfterExportReportEvent OnAfterExportReport {
 			add {
-				FOnAfterExportReportEvent = value;
+				FOnAfterExportReportEvent -= value; // повторное добавление не удваивает обработчик
+				FOnAfterExportReportEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnAfterExportReport -= new IRMReportEngineEvents_OnAfterExportReportEventHandler(MyOnAfterExportReportEvent);
@@ -184,8 +185,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnAfterExportReportEvent = null;
-				if (FReport != null) {
+				FOnAfterExportReportEvent -= value;
+				if (FReport != null && FOnAfterExportReportEvent == null) {
 					FReport.OnAfterExportReport -= new IRMReportEngineEvents_OnAfterExportReportEventHandler(MyOnAfterExportReportEvent);
 				}
 			}
@@ -201,7 +202,8 @@ namespace RMReportEngine {
 		private TRMOnAfterPrintEvent FOnAfterPrintEvent;
 		public event TRMOnAfterPrintEvent OnAfterPrint {
 			add {
-				FOnAfterPrintEvent = value;
+				FOnAfterPrintEvent -= value; // повторное добавление не удваивает обработчик
+				FOnAfterPrintEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnAfterPrint -= new IRMReportEngineEvents_OnAfterPrintEventHandler(MyOnAfterPrintEvent);
@@ -212,9 +214,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnAfterPrintEvent = null;
-				if (FReport != null) {
-					FOnAfterPrintEvent -= value;
+				FOnAfterPrintEvent -= value;
+				if (FReport != null && FOnAfterPrintEvent == null) {
 					FReport.OnAfterPrint -= new IRMReportEngineEvents_OnAfterPrintEventHandler(MyOnAfterPrintEvent);
 				}
 			}
@@ -230,7 +231,8 @@ namespace RMReportEngine {
 		private TRMOnBeforePrintBandEvent FOnBeforePrintBandEvent;
 		public event TRMOnBeforePrintBandEvent OnBeforePrintBand {
 			add {
-				FOnBeforePrintBandEvent = value;
+				FOnBeforePrintBandEvent -= value; // повторное добавление не удваивает обработчик
+				FOnBeforePrintBandEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnBeforePrintBand -= new IRMReportEngineEvents_OnBeforePrintBandEventHandler(MyOnBeforePrintBandEvent);
@@ -241,9 +243,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnBeforePrintBandEvent = null;
-				if (FReport != null) {
-					FOnBeforePrintBandEvent -= value;
+				FOnBeforePrintBandEvent -= value;
+				if (FReport != null && FOnBeforePrintBandEvent == null) {
 					FReport.OnBeforePrintBand -= new IRMReportEngineEvents_OnBeforePrintBandEventHandler(MyOnBeforePrintBandEvent);
 				}
 			}
@@ -259,7 +260,8 @@ namespace RMReportEngine {
 		private TRMOnBeforePrintEvent FOnBeforePrintEvent;
 		public event TRMOnBeforePrintEvent OnBeforePrint {
 			add {
-				FOnBeforePrintEvent = value;
+				FOnBeforePrintEvent -= value; // повторное добавление не удваивает обработчик
+				FOnBeforePrintEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnBeforePrint -= new IRMReportEngineEvents_OnBeforePrintEventHandler(MyOnBeforePrintEvent);
@@ -270,9 +272,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnBeforePrintEvent = null;
-				if (FReport != null) {
-					FOnBeforePrintEvent -= value;
+				FOnBeforePrintEvent -= value;
+				if (FReport != null && FOnBeforePrintEvent == null) {
 					FReport.OnBeforePrint -= new IRMReportEngineEvents_OnBeforePrintEventHandler(MyOnBeforePrintEvent);
 				}
 			}
@@ -292,7 +293,8 @@ namespace RMReportEngine {
 		private TRMOnBeforePrintReportEvent FOnBeforePrintReportEvent;
 		public event TRMOnBeforePrintReportEvent OnBeforePrintReport {
 			add {
-				FOnBeforePrintReportEvent = value;
+				FOnBeforePrintReportEvent -= value; // повторное добавление не удваивает обработчик
+				FOnBeforePrintReportEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnBeforePrintReport -= new EventHandler(
@@ -305,8 +307,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnBeforePrintReportEvent = null;
-				if (FReport != null) {
+				FOnBeforePrintReportEvent -= value;
+				if (FReport != null && FOnBeforePrintReportEvent == null) {
 					FReport.OnBeforePrintReport -= new EventHandler(
 						MyBeforePrintReportEvent);
 				}
@@ -332,7 +334,8 @@ namespace RMReportEngine {
 
 
 			add {
-				FOnGetValueEvent = value;
+				FOnGetValueEvent -= value; // повторное добавление не удваивает обработчик
+				FOnGetValueEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnGetValue -= new IRMReportEngineEvents_OnGetValueEventHandler(MyOnGetValueEvent);
@@ -344,9 +347,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnGetValueEvent = null;
-				if (FReport != null) {
-					FOnGetValueEvent -= value;
+				FOnGetValueEvent -= value;
+				if (FReport != null && FOnGetValueEvent == null) {
 					FReport.OnGetValue -= new IRMReportEngineEvents_OnGetValueEventHandler(MyOnGetValueEvent);
 				}
 			}
@@ -365,7 +367,8 @@ namespace RMReportEngine {
 		private TRMOnSaveReportEvent FOnSaveReportEvent;
 		public event TRMOnSaveReportEvent OnDesignerSaveReport {
 			add {
-				FOnSaveReportEvent = value;
+				FOnSaveReportEvent -= value; // повторное добавление не удваивает обработчик
+				FOnSaveReportEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnDesignerSaveReport -= new IRMReportEngineEvents_OnDesignerSaveReportEventHandler(MyOnSaveReportEvent);
@@ -376,9 +379,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnSaveReportEvent = null;
-				if (FReport != null) {
-					FOnSaveReportEvent -= value;
+				FOnSaveReportEvent -= value;
+				if (FReport != null && FOnSaveReportEvent == null) {
 					FReport.OnDesignerSaveReport -= new IRMReportEngineEvents_OnDesignerSaveReportEventHandler(MyOnSaveReportEvent);
 				}
 			}
@@ -397,7 +399,8 @@ namespace RMReportEngine {
 		private TRMOnNewReportEvent FOnNewReportEvent;
 		public event TRMOnNewReportEvent OnDesignerNewReport {
 			add {
-				FOnNewReportEvent = value;
+				FOnNewReportEvent -= value; // повторное добавление не удваивает обработчик
+				FOnNewReportEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnDesignerNewReport -= new IRMReportEngineEvents_OnDesignerNewReportEventHandler(MyOnNewReportEvent);
@@ -408,9 +411,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnNewReportEvent = null;
-				if (FReport != null) {
-					FOnNewReportEvent -= value;
+				FOnNewReportEvent -= value;
+				if (FReport != null && FOnNewReportEvent == null) {
 					FReport.OnDesignerNewReport -= new IRMReportEngineEvents_OnDesignerNewReportEventHandler(MyOnNewReportEvent);
 				}
 			}
@@ -428,7 +430,8 @@ namespace RMReportEngine {
 		private TRMOnLoadReportEvent FOnOpenReportEvent;
 		public event TRMOnLoadReportEvent OnDesignerOpenReport {
 			add {
-				FOnOpenReportEvent = value;
+				FOnOpenReportEvent -= value; // повторное добавление не удваивает обработчик
+				FOnOpenReportEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnDesignerLoadReport -= new IRMReportEngineEvents_OnDesignerLoadReportEventHandler(MyOnOpenReportEvent);
@@ -439,9 +442,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnOpenReportEvent = null;
-				if (FReport != null) {
-					FOnOpenReportEvent -= value;
+				FOnOpenReportEvent -= value;
+				if (FReport != null && FOnOpenReportEvent == null) {
 					FReport.OnDesignerLoadReport -= new IRMReportEngineEvents_OnDesignerLoadReportEventHandler(MyOnOpenReportEvent);
 				}
 			}
@@ -460,7 +462,8 @@ namespace RMReportEngine {
 		private TRMOnObjectClickEvent FOnObjectClickEvent;
 		public event TRMOnObjectClickEvent OnObjectClick {
 			add {
-				FOnObjectClickEvent = value;
+				FOnObjectClickEvent -= value; // повторное добавление не удваивает обработчик
+				FOnObjectClickEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnObjectClick -= new IRMReportEngineEvents_OnObjectClickEventHandler(MyOnObjectClickEvent);
@@ -471,9 +474,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnObjectClickEvent = null;
-				if (FReport != null) {
-					FOnObjectClickEvent -= value;
+				FOnObjectClickEvent -= value;
+				if (FReport != null && FOnObjectClickEvent == null) {
 					FReport.OnObjectClick -= new IRMReportEngineEvents_OnObjectClickEventHandler(MyOnObjectClickEvent);
 				}
 			}

@@ -47,7 +47,8 @@ namespace RMReportEngine {
 		private TRMOnUserFunctionEvent FOnUserFunctionEvent;
 		public event TRMOnUserFunctionEvent OnUserFunction {
 			add {
-				FOnUserFunctionEvent = value ;
+				FOnUserFunctionEvent -= value; // повторное добавление не удваивает обработчик
+				FOnUserFunctionEvent += value;
 				if (FReport != null) {
 					// Отцепляем от текущего обработчика
 					FReport.OnUserFunction -= new IRMReportEngineEvents_OnUserFunctionEventHandler(MyOnUserFunctionEvent);
@@ -56,9 +57,8 @@ namespace RMReportEngine {
 			}
 
 			remove {
-				FOnUserFunctionEvent = null;
-				if (FReport != null) {
-					FOnUserFunctionEvent -= value;
+				FOnUserFunctionEvent -= value;
+				if (FReport != null && FOnUserFunctionEvent == null) {
 					FReport.OnUserFunction -= new IRMReportEngineEvents_OnUserFunctionEventHandler(MyOnUserFunctionEvent);
 				}
 			}
@@ -93,13 +93,16 @@ namespace RMReportEngine {
 			Variables = new VarCollection(this);
 		}
 
-		~RMReport() {
-			ClearDataSets();
-			if (FReport != null) {
-				FForm.Controls.Remove(FReport);
-				FReport.Dispose();
-				FReport = null;
+		protected override void Dispose(bool disposing) {
+			if (disposing) {
+				ClearDataSets();
+				if (FReport != null) {
+					FForm.Controls.Remove(FReport);
+					FReport.Dispose();
+					FReport = null;
+				}
 			}
+			base.Dispose(disposing);
 		}
 
 		private void SetReportInfo1() {

@@ -46,10 +46,6 @@ namespace RMReportEngine {
             FDataSetX.OnGetFieldDisplayText   += new IRMDataSetXEvents_OnGetFieldDisplayTextEventHandler(OnGetFieldDisplayTextEvent);
         }
 
-        ~RMDataTable() {
-            FreeCom();
-        }
-
         public void FreeCom() {
             if (FDataSetX != null) {
                 FForm.Controls.Remove(FDataSetX);
@@ -190,9 +186,11 @@ namespace RMReportEngine {
             int j;
 
             j = FRecordNo;
+            if (FIsDetailDataSet && j >= FDataRows.Length) j = FDataRows.Length - 1;
             DataColumn dc;
             if (FDataTable != null) {
                 if (j >= FDataTable.Rows.Count) j = FDataTable.Rows.Count - 1;
+                if (j < 0) return;
 
                 for (i=0; i<FDataTable.Columns.Count; i++) {
                     dc = FDataTable.Columns[i];
@@ -208,6 +206,7 @@ namespace RMReportEngine {
             }
             else if (FDataView != null) {
                 if (j >= FDataView.Count) j = FDataView.Count - 1;
+                if (j < 0) return;
 
                 for (i=0; i<FDataView.Table.Columns.Count; i++) {
                     dc = FDataView.Table.Columns[i];
@@ -228,9 +227,11 @@ namespace RMReportEngine {
             int j;
 
             j = FRecordNo;
+            if (FIsDetailDataSet && j >= FDataRows.Length) j = FDataRows.Length - 1;
             DataColumn dc;
             if (FDataTable != null) {
                 if (j >= FDataTable.Rows.Count) j = FDataTable.Rows.Count - 1;
+                if (j < 0) return;
 
                 for (i=0; i<FDataTable.Columns.Count; i++) {
                     dc = FDataTable.Columns[i];
@@ -246,6 +247,7 @@ namespace RMReportEngine {
             }
             else if (FDataView != null) {
                 if (j >= FDataView.Count) j = FDataView.Count - 1;
+                if (j < 0) return;
                 for (i=0; i<FDataView.Table.Columns.Count; i++) {
                     dc = FDataView.Table.Columns[i];
                     if (_IsThisColumn(dc, e.aFieldName)) {

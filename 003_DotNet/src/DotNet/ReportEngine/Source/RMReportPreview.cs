@@ -10,11 +10,12 @@ namespace RMReportEngine {
             FReportPreview = new RMReportPreviewXClass();
         }
 
-        ~RMReportPreview() {
+        protected override void Dispose(bool disposing) {
             if (FReportPreview != null) {
                 Marshal.ReleaseComObject(FReportPreview);
                 FReportPreview = null;
             }
+            base.Dispose(disposing);
         }
     }
 }
