@@ -31,7 +31,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Caption", ActiveXInvokeKind.PropertyGet);
                 }
@@ -39,7 +39,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Caption", ActiveXInvokeKind.PropertySet);
                 }
@@ -52,7 +52,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ModifyPrepared", ActiveXInvokeKind.PropertyGet);
                 }
@@ -60,7 +60,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ModifyPrepared", ActiveXInvokeKind.PropertySet);
                 }
@@ -73,7 +73,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowPrintDialog", ActiveXInvokeKind.PropertyGet);
                 }
@@ -81,7 +81,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowPrintDialog", ActiveXInvokeKind.PropertySet);
                 }
@@ -94,7 +94,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("FileName", ActiveXInvokeKind.PropertyGet);
                 }
@@ -102,7 +102,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("FileName", ActiveXInvokeKind.PropertySet);
                 }
@@ -115,7 +115,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ThreadPrepareReport", ActiveXInvokeKind.PropertyGet);
                 }
@@ -123,7 +123,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ThreadPrepareReport", ActiveXInvokeKind.PropertySet);
                 }
@@ -136,7 +136,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("LoginPrompt", ActiveXInvokeKind.PropertyGet);
                 }
@@ -144,7 +144,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("LoginPrompt", ActiveXInvokeKind.PropertySet);
                 }
@@ -157,7 +157,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowProgress", ActiveXInvokeKind.PropertyGet);
                 }
@@ -165,7 +165,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowProgress", ActiveXInvokeKind.PropertySet);
                 }
@@ -179,7 +179,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PreviewOptions", ActiveXInvokeKind.PropertyGet);
                 }
@@ -193,7 +193,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PageCount", ActiveXInvokeKind.PropertyGet);
                 }
@@ -207,7 +207,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ScriptText", ActiveXInvokeKind.PropertyGet);
                 }
@@ -215,7 +215,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ScriptText", ActiveXInvokeKind.PropertySet);
                 }
@@ -229,7 +229,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Parser", ActiveXInvokeKind.PropertyGet);
                 }
@@ -243,7 +243,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("SaveReportOptions", ActiveXInvokeKind.PropertyGet);
                 }
@@ -257,7 +257,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("DelphiObject", ActiveXInvokeKind.PropertyGet);
                 }
@@ -270,7 +270,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowDialogBeforeExport", ActiveXInvokeKind.PropertyGet);
                 }
@@ -278,7 +278,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowDialogBeforeExport", ActiveXInvokeKind.PropertySet);
                 }
@@ -292,7 +292,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("UseInVFP", ActiveXInvokeKind.PropertyGet);
                 }
@@ -300,7 +300,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("UseInVFP", ActiveXInvokeKind.PropertySet);
                 }
@@ -313,7 +313,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PrinterName", ActiveXInvokeKind.PropertyGet);
                 }
@@ -321,7 +321,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PrinterName", ActiveXInvokeKind.PropertySet);
                 }
@@ -335,7 +335,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ReportData", ActiveXInvokeKind.PropertyGet);
                 }
@@ -343,7 +343,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ReportData", ActiveXInvokeKind.PropertySet);
                 }
@@ -357,7 +357,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ReportInfo", ActiveXInvokeKind.PropertyGet);
                 }
@@ -370,7 +370,7 @@ namespace AxRM.Interop.ReportMachine
         {
             get
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowFileAfterExport", ActiveXInvokeKind.PropertyGet);
                 }
@@ -378,7 +378,7 @@ namespace AxRM.Interop.ReportMachine
             }
             set
             {
-                if ((object)ocx == null)
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("ShowFileAfterExport", ActiveXInvokeKind.PropertySet);
                 }
@@ -401,7 +401,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SetApplicationIcon(object aIconData)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SetApplicationIcon", ActiveXInvokeKind.MethodInvoke);
             }
@@ -410,7 +410,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SetUserInfo(string aUserName, string aPassword)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SetUserInfo", ActiveXInvokeKind.MethodInvoke);
             }
@@ -419,7 +419,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddGlobalVariable(string aVarName, object aValue, bool aIsString)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddGlobalVariable", ActiveXInvokeKind.MethodInvoke);
             }
@@ -428,7 +428,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void LoadLanguageDll(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("LoadLanguageDll", ActiveXInvokeKind.MethodInvoke);
             }
@@ -437,7 +437,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SetFieldAlias(string aDatasetName, string aFieldName, string aAliasName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SetFieldAlias", ActiveXInvokeKind.MethodInvoke);
             }
@@ -446,27 +446,25 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual RM.Interop.ReportMachine.IRMGridPage AddGridPage()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddGridPage", ActiveXInvokeKind.MethodInvoke);
             }
-            RM.Interop.ReportMachine.IRMGridPage e = ocx.AddGridPage();
-            return e;
+            return ocx.AddGridPage();
         }
 
         public virtual RM.Interop.ReportMachine.IRMCellPage AddCellPage()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddCellPage", ActiveXInvokeKind.MethodInvoke);
             }
-            RM.Interop.ReportMachine.IRMCellPage e = ocx.AddCellPage();
-            return e;
+            return ocx.AddCellPage();
         }
 
         public virtual void NewReport()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("NewReport", ActiveXInvokeKind.MethodInvoke);
             }
@@ -475,17 +473,16 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual RM.Interop.ReportMachine.IRMView FindObject(string aObjectName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("FindObject", ActiveXInvokeKind.MethodInvoke);
             }
-            RM.Interop.ReportMachine.IRMView e = ocx.FindObject(aObjectName);
-            return e;
+            return ocx.FindObject(aObjectName);
         }
 
         public virtual void DeletePage(int aPageIndex)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("DeletePage", ActiveXInvokeKind.MethodInvoke);
             }
@@ -494,7 +491,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SetReportFile(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SetReportFile", ActiveXInvokeKind.MethodInvoke);
             }
@@ -503,7 +500,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void LoadPreparedReportFromFile(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("LoadPreparedReportFromFile", ActiveXInvokeKind.MethodInvoke);
             }
@@ -512,7 +509,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SavePreparedReportToFile(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SavePreparedReportToFile", ActiveXInvokeKind.MethodInvoke);
             }
@@ -521,7 +518,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void LoadReportFromStream(object aStream)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("LoadReportFromStream", ActiveXInvokeKind.MethodInvoke);
             }
@@ -530,7 +527,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SaveReportToStream(object aStream)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SaveReportToStream", ActiveXInvokeKind.MethodInvoke);
             }
@@ -539,7 +536,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddFunction(string aFuncName, string aCategory, string aDescription, string aParams)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddFunction", ActiveXInvokeKind.MethodInvoke);
             }
@@ -548,17 +545,16 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual object Get_Variable(string aName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("Get_Variable", ActiveXInvokeKind.MethodInvoke);
             }
-            object e = ocx.Get_Variable(aName);
-            return e;
+            return ocx.Get_Variable(aName);
         }
 
         public virtual void Set_Variable(string aName, object value)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("Set_Variable", ActiveXInvokeKind.MethodInvoke);
             }
@@ -567,17 +563,16 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual bool PrepareReport()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("PrepareReport", ActiveXInvokeKind.MethodInvoke);
             }
-            bool e = ocx.PrepareReport();
-            return e;
+            return ocx.PrepareReport();
         }
 
         public virtual void SetDataSetAlias(string aDatasetName, string aAliasName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SetDataSetAlias", ActiveXInvokeKind.MethodInvoke);
             }
@@ -586,7 +581,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void UseDefaultPreview()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("UseDefaultPreview", ActiveXInvokeKind.MethodInvoke);
             }
@@ -595,7 +590,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void LoadApplicationIconFromFile(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("LoadApplicationIconFromFile", ActiveXInvokeKind.MethodInvoke);
             }
@@ -604,7 +599,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void Init(RM.Interop.ReportMachine.TxRMReportType aReportType)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("Init", ActiveXInvokeKind.MethodInvoke);
             }
@@ -613,7 +608,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddAdoDataSet(string aDatasetName, object aDataSet)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddAdoDataSet", ActiveXInvokeKind.MethodInvoke);
             }
@@ -622,7 +617,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void ShowReport()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ShowReport", ActiveXInvokeKind.MethodInvoke);
             }
@@ -631,7 +626,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void DesignReport()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("DesignReport", ActiveXInvokeKind.MethodInvoke);
             }
@@ -640,7 +635,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddAdoDataSetRelation(string aMasterName, string aDetailName, string aRelation)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddAdoDataSetRelation", ActiveXInvokeKind.MethodInvoke);
             }
@@ -649,7 +644,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddVariable(string aVarName, object aValue, bool aIsString)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddVariable", ActiveXInvokeKind.MethodInvoke);
             }
@@ -658,7 +653,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void PrintReport()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("PrintReport", ActiveXInvokeKind.MethodInvoke);
             }
@@ -667,7 +662,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void ExportToRtf(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ExportToRtf", ActiveXInvokeKind.MethodInvoke);
             }
@@ -676,7 +671,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void ExportToXls(string aFileName, bool aOleMode)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ExportToXls", ActiveXInvokeKind.MethodInvoke);
             }
@@ -685,7 +680,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void ExportToHtml(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ExportToHtml", ActiveXInvokeKind.MethodInvoke);
             }
@@ -694,7 +689,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void ExportToPdf(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ExportToPdf", ActiveXInvokeKind.MethodInvoke);
             }
@@ -703,7 +698,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddAdoDatabase(string aConnectionString, string aName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddAdoDatabase", ActiveXInvokeKind.MethodInvoke);
             }
@@ -712,7 +707,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void AddXmlDataSet(string aFileName, string aDatasetName, object aIsXmlData)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddXmlDataSet", ActiveXInvokeKind.MethodInvoke);
             }
@@ -721,7 +716,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SetHandle(int aHandle)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SetHandle", ActiveXInvokeKind.MethodInvoke);
             }
@@ -730,7 +725,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void LoadFromFile(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("LoadFromFile", ActiveXInvokeKind.MethodInvoke);
             }
@@ -739,7 +734,7 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual void SaveToFile(string aFileName)
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SaveToFile", ActiveXInvokeKind.MethodInvoke);
             }
@@ -748,22 +743,20 @@ namespace AxRM.Interop.ReportMachine
 
         public virtual RM.Interop.ReportMachine.IRMReportPage AddReportPage()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddReportPage", ActiveXInvokeKind.MethodInvoke);
             }
-            RM.Interop.ReportMachine.IRMReportPage e = ocx.AddReportPage();
-            return e;
+            return ocx.AddReportPage();
         }
 
         public virtual RM.Interop.ReportMachine.IRMDialogPage AddDialogPage()
         {
-            if ((object)ocx == null)
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("AddDialogPage", ActiveXInvokeKind.MethodInvoke);
             }
-            RM.Interop.ReportMachine.IRMDialogPage e = ocx.AddDialogPage();
-            return e;
+            return ocx.AddDialogPage();
         }
 
         protected override void CreateSink()
@@ -809,7 +802,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnDesignerSaveReportEvent e)
         {
             IRMReportEngineEvents_OnDesignerSaveReportEventHandler handler = this.OnDesignerSaveReport;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -820,7 +813,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnUserFunctionEvent e)
         {
             IRMReportEngineEvents_OnUserFunctionEventHandler handler = this.OnUserFunction;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -831,7 +824,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnGetValueEvent e)
         {
             IRMReportEngineEvents_OnGetValueEventHandler handler = this.OnGetValue;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -842,7 +835,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnObjectClickEvent e)
         {
             IRMReportEngineEvents_OnObjectClickEventHandler handler = this.OnObjectClick;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -853,7 +846,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnBeforePrintEvent e)
         {
             IRMReportEngineEvents_OnBeforePrintEventHandler handler = this.OnBeforePrint;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -864,7 +857,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnAfterPrintEvent e)
         {
             IRMReportEngineEvents_OnAfterPrintEventHandler handler = this.OnAfterPrint;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -875,7 +868,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnBeforePrintBandEvent e)
         {
             IRMReportEngineEvents_OnBeforePrintBandEventHandler handler = this.OnBeforePrintBand;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -886,7 +879,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnDesignerNewReportEvent e)
         {
             IRMReportEngineEvents_OnDesignerNewReportEventHandler handler = this.OnDesignerNewReport;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -897,7 +890,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnDesignerLoadReportEvent e)
         {
             IRMReportEngineEvents_OnDesignerLoadReportEventHandler handler = this.OnDesignerLoadReport;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -906,7 +899,7 @@ namespace AxRM.Interop.ReportMachine
         internal void RaiseOnOnDesignerAfterLoadReport(object sender, EventArgs e)
         {
             EventHandler handler = this.OnDesignerAfterLoadReport;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -917,7 +910,7 @@ namespace AxRM.Interop.ReportMachine
             IRMReportEngineEvents_OnAfterExportReportEvent e)
         {
             IRMReportEngineEvents_OnAfterExportReportEventHandler handler = this.OnAfterExportReport;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }
@@ -926,7 +919,7 @@ namespace AxRM.Interop.ReportMachine
         internal void RaiseOnOnBeforePrintReport(object sender, EventArgs e)
         {
             EventHandler handler = this.OnBeforePrintReport;
-            if ((object)handler != null)
+            if (handler != null)
             {
                 handler(sender, e);
             }

@@ -313,8 +313,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				ReportMachine.IRMGridPage ret = ocx.AddGridPage();
-				return ret;
+				return ocx.AddGridPage();
 			} 
 			throw new AxHost.InvalidActiveXStateException("AddGridPage", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
@@ -323,8 +322,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				ReportMachine.IRMCellPage ret = ocx.AddCellPage();
-				return ret;
+				return ocx.AddCellPage();
 			} 
 			throw new AxHost.InvalidActiveXStateException("AddCellPage", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
@@ -339,8 +337,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				ReportMachine.IRMView ret = ocx.FindObject(aObjectName);
-				return ret;
+				return ocx.FindObject(aObjectName);
 			} 
 			throw new AxHost.InvalidActiveXStateException("FindObject", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
@@ -391,8 +388,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				object ret = ocx.Get_Variable(aName);
-				return ret;
+				return ocx.Get_Variable(aName);
 			} 
 			throw new AxHost.InvalidActiveXStateException("Get_Variable", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
@@ -407,8 +403,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				bool ret = ocx.PrepareReport();
-				return ret;
+				return ocx.PrepareReport();
 			} 
 			throw new AxHost.InvalidActiveXStateException("PrepareReport", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
@@ -531,8 +526,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				ReportMachine.IRMReportPage ret = ocx.AddReportPage();
-				return ret;
+				return ocx.AddReportPage();
 			} 
 			throw new AxHost.InvalidActiveXStateException("AddReportPage", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
@@ -541,8 +535,7 @@ namespace AxReportMachine
 		{
 			if (ocx != null)
 			{
-				ReportMachine.IRMDialogPage ret = ocx.AddDialogPage();
-				return ret;
+				return ocx.AddDialogPage();
 			} 
 			throw new AxHost.InvalidActiveXStateException("AddDialogPage", AxHost.ActiveXInvokeKind.MethodInvoke); 
 		}
