@@ -6,7 +6,6 @@ using RM.Interop.ReportMachine;
 
 namespace RMReportEngine {
 	// типы событий
-	// The delegates (unchanged)
 	public partial class RMReport : System.ComponentModel.Component {
 		public delegate void TRMOnAfterExportReportEvent(
 		  object sender,
@@ -59,8 +58,8 @@ namespace RMReportEngine {
 		[DefaultValue(true)]
 		[Browsable(true)]
 		public bool ShowDialogBeforeExport {
-		  get {return FShowDialogBeforExport;}
-		  set {FShowDialogBeforExport = value;}
+		  get {return FShowDialogBeforeExport;}
+		  set {FShowDialogBeforeExport = value;}
 		}
 
 		[DefaultValue(true)]

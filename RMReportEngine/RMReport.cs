@@ -13,10 +13,10 @@ namespace RMReportEngine {
 	public partial class RMReport : System.ComponentModel.Component {
 		private AxRMReportEngine FReport;         // ReportEngine instance
 		private bool FShowProgress;               // "Show progress" mode
-		private bool FThreadPrepareReport;        // "Thread peparing" mode
+		private bool FThreadPrepareReport;        // "Thread preparing" mode
 		private bool FShowPrintDialog;            // "Show print dialog" mode
 		private bool FModifyPrepared;             // "Modify prepared report" mode
-		private bool FShowDialogBeforExport;      // "Show dialog before export" mode
+		private bool FShowDialogBeforeExport;     // "Show dialog before export" mode
 		private bool FShowFileAfterExport;        // "Show file after export" mode
 		private System.Windows.Forms.Form FForm;  // Parent Form
 		private ArrayList FAryDataSet;  // collection of datasets
@@ -87,7 +87,7 @@ namespace RMReportEngine {
 			FThreadPrepareReport = true;
 			FShowPrintDialog = true;
 			FModifyPrepared = false;
-			FShowDialogBeforExport = true;
+			FShowDialogBeforeExport = true;
 			FShowFileAfterExport = true;
 			FLanguageFileName = "";
 			Variables = new VarCollection(this);
@@ -105,18 +105,18 @@ namespace RMReportEngine {
 			base.Dispose(disposing);
 		}
 
-		private void SetReportInfo1() {
+		private void SetReportOptions() {
 			CurReport().LoadLanguageDll(FLanguageFileName);
 			CurReport().ShowProgress = FShowProgress;
 			CurReport().ThreadPrepareReport = FThreadPrepareReport;
 			CurReport().ShowPrintDialog = FShowPrintDialog;
 			CurReport().ModifyPrepared = FModifyPrepared;
-			CurReport().ShowDialogBeforeExport = FShowDialogBeforExport;
+			CurReport().ShowDialogBeforeExport = FShowDialogBeforeExport;
 			CurReport().ShowFileAfterExport = FShowFileAfterExport;
 		}
 
 		private void SetReportInfo() {
-			SetReportInfo1();
+			SetReportOptions();
 			OnUserFunction += FOnUserFunctionEvent;
 			OnGetValue += FOnGetValueEvent;
 			OnObjectClick += FOnObjectClickEvent;
@@ -135,7 +135,6 @@ namespace RMReportEngine {
 			ClearDataSets();
 			SetReportInfo();
 			CurReport().Init(aReportType);
-			System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess();
 			CurReport().SetHandle((int)aOwner.Handle);
 		}
 
@@ -174,17 +173,17 @@ namespace RMReportEngine {
 		public void AddDetailDataSet(System.Data.DataTable aDataTable, string aDatasetName,
 			string aMasterName, DataRelation aDataRelation) {
 			int i;
-			RMDataTable RMDataSet1, RMDataSet2;
+			RMDataTable RMMasterDataSet, RMDetailDataSet;
 			for (i = 0; i < FAryDataSet.Count; i++) {
-				RMDataSet1 = (RMDataTable)FAryDataSet[i];
-				if (string.Compare(aMasterName, RMDataSet1.FDataSetX.AliasName, true) == 0) {
-					RMDataSet2 = new RMDataTable(FForm);
-					RMDataSet2.FIsDetailDataSet = true;
-					RMDataSet2.Init(aDatasetName, aDataTable);
-					RMDataSet2.FDataRelation = aDataRelation;
-					RMDataSet2.FDataSetX.SetParentReport((RM.Interop.ReportMachine.RMReportEngine)FReport.GetOcx());
-					RMDataSet1.FAryDataSets.Add(RMDataSet2);
-					FAryDataSet.Add(RMDataSet2);
+				RMMasterDataSet = (RMDataTable)FAryDataSet[i];
+				if (string.Compare(aMasterName, RMMasterDataSet.FDataSetX.AliasName, true) == 0) {
+					RMDetailDataSet = new RMDataTable(FForm);
+					RMDetailDataSet.FIsDetailDataSet = true;
+					RMDetailDataSet.Init(aDatasetName, aDataTable);
+					RMDetailDataSet.FDataRelation = aDataRelation;
+					RMDetailDataSet.FDataSetX.SetParentReport((RM.Interop.ReportMachine.RMReportEngine)FReport.GetOcx());
+					RMMasterDataSet.FAryDataSets.Add(RMDetailDataSet);
+					FAryDataSet.Add(RMDetailDataSet);
 					break;
 				}
 			}
@@ -195,22 +194,22 @@ namespace RMReportEngine {
 		}
 
 		public void ShowReport() {
-			SetReportInfo1();
+			SetReportOptions();
 			CurReport().ShowReport();
 		}
 
 		public void DesignReport() {
-			SetReportInfo1();
+			SetReportOptions();
 			CurReport().DesignReport();
 		}
 
 		public void PrintReport() {
-			SetReportInfo1();
+			SetReportOptions();
 			CurReport().PrintReport();
 		}
 
 		public bool PrepareReport() {
-			SetReportInfo1();
+			SetReportOptions();
 			return CurReport().PrepareReport();
 		}
 
