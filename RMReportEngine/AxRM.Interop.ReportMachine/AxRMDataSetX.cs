@@ -238,7 +238,7 @@ namespace AxRM.Interop.ReportMachine
             }
             catch (Exception exception)
             {
-                Debug.Fail("Couldn't set up event sink for type AxReportMachineLib.AxRMDataSetX");
+                Debug.Fail("Couldn't set up event sink for type AxRM.Interop.ReportMachine.AxRMDataSetX");
                 Debug.Fail(exception.ToString());
             }
         }
@@ -251,7 +251,7 @@ namespace AxRM.Interop.ReportMachine
             }
             catch (Exception exception)
             {
-                Debug.Fail("Couldn't detach sink for type AxReportMachineLib.AxRMDataSetX");
+                Debug.Fail("Couldn't detach sink for type AxRM.Interop.ReportMachine.AxRMDataSetX");
                 Debug.Fail(exception.ToString());
             }
         }
@@ -264,7 +264,7 @@ namespace AxRM.Interop.ReportMachine
             }
             catch (Exception exception)
             {
-                Debug.Fail("Couldn't get outside interface of type AxReportMachineLib.AxRMDataSetX");
+                Debug.Fail("Couldn't get outside interface of type AxRM.Interop.ReportMachine.AxRMDataSetX");
                 Debug.Fail(exception.ToString());
             }
         }

@@ -94,7 +94,7 @@ namespace AxRM.Interop.ReportMachine
             }
             catch (Exception exception)
             {
-                Debug.Fail("Couldn't set up event sink for type AxReportMachineLib.AxRMReportPreviewX");
+                Debug.Fail("Couldn't set up event sink for type AxRM.Interop.ReportMachine.AxRMReportPreviewX");
                 Debug.Fail(exception.ToString());
             }
         }
@@ -107,7 +107,7 @@ namespace AxRM.Interop.ReportMachine
             }
             catch (Exception exception)
             {
-                Debug.Fail("Couldn't detach sink for type AxReportMachineLib.AxRMReportPreviewX");
+                Debug.Fail("Couldn't detach sink for type AxRM.Interop.ReportMachine.AxRMReportPreviewX");
                 Debug.Fail(exception.ToString());
             }
         }
@@ -120,7 +120,7 @@ namespace AxRM.Interop.ReportMachine
             }
             catch (Exception exception)
             {
-                Debug.Fail("Couldn't get outside interface of type AxReportMachineLib.AxRMReportPreviewX");
+                Debug.Fail("Couldn't get outside interface of type AxRM.Interop.ReportMachine.AxRMReportPreviewX");
                 Debug.Fail(exception.ToString());
             }
         }
